@@ -107,11 +107,12 @@ public static class Host {
 		string text = "color " + select.ColorTexture.texture.name + ", block " + select.BlockTexture.texture.name
 			+ ", eraser " + manager.Eraser.texture.name;
 		foreach(Transform t in GameObject.Find("ImageTarget").transform) {
-			if(t && t.GetComponent<Renderer>()) {
+			Renderer r = t.GetComponent<Renderer>();
+			if(t && r) {
 				Vector3 p = t.position;
 				// the third section: no "-0.0"
 				text += string.Format(CultureInfo.InvariantCulture, "\n{0} {1} at ({2:0.0;-0.0;0.0}, {3:0.0;-0.0;0.0}, {4:0.0;-0.0;0.0})",
-					t.GetComponent<Renderer>().material.name, t.name, p.x, p.y, p.z);
+					r.material.name, t.name, p.x, p.y, p.z);
 			}
 		}
 		return text;
